@@ -222,7 +222,7 @@ public class GameControllerPiscina : MonoBehaviour
 	public void loadData(){
 		
 		
-		if (PlayerPrefs.HasKey ("piscina")) {	
+		if (PlayerPrefs.HasKey ("piscina") && Globals.compradaPiscina) {	
 			List<float> datos = new List<float>();
 			string[] aux1 = PlayerPrefs.GetString("piscina").Split(',');
 			// Length-1 skips the empty entry after the trailing comma written by saveData.
@@ -251,7 +251,8 @@ public class GameControllerPiscina : MonoBehaviour
 			// controller's order.
 			this.upgrades.inicializar();
 		}else{
-			// With no save, the first lane is granted for free, so pistasCompradas starts at 1.
+			// On purchase (the flag is set after inicializar) or with no save, the first lane is
+			// granted for free, so pistasCompradas starts at 1.
 			this.comprarPistaFree();
 		}
 		
