@@ -66,9 +66,6 @@ public class GameControllerRopa : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// Resets progress and starts the two endless loops: passive fabric income and the sale
-		// queue.
-		inicializar();
 	}
 	
 	// Update is called once per frame
@@ -455,24 +452,23 @@ public class GameControllerRopa : MonoBehaviour {
 		}else{
 			btnSocks.interactable = false;
 		}
-		// The test is <=, so one more sale can be queued while the queue already holds
-		// maxElementosSell entries.
-		if(Globals.caps>=1 && itemsEnCola<=Globals.maxElementosSell){
+		// A sale can be queued only while the queue holds fewer than maxElementosSell entries.
+		if(Globals.caps>=1 && itemsEnCola<Globals.maxElementosSell){
 			btnSellCaps.interactable = true;
 		}else{
 			btnSellCaps.interactable = false;
 		}
-		if(Globals.shirts>=1 && itemsEnCola<=Globals.maxElementosSell){
+		if(Globals.shirts>=1 && itemsEnCola<Globals.maxElementosSell){
 			btnSellShirts.interactable = true;
 		}else{
 			btnSellShirts.interactable = false;
 		}
-		if(Globals.trousers>=1 && itemsEnCola<=Globals.maxElementosSell){
+		if(Globals.trousers>=1 && itemsEnCola<Globals.maxElementosSell){
 			btnSellTrousers.interactable = true;
 		}else{
 			btnSellTrousers.interactable = false;
 		}
-		if(Globals.socks>=1 && itemsEnCola<=Globals.maxElementosSell){
+		if(Globals.socks>=1 && itemsEnCola<Globals.maxElementosSell){
 			btnSellSocks.interactable = true;
 		}else{
 			btnSellSocks.interactable = false;
