@@ -447,7 +447,7 @@ public class Achievements : MonoBehaviour
 						Destroy (panel15, tiempoPanel);						
 				}
 				//17
-				if (achiev16 && !achiev17 && Globals.programadores >= PROGRAMMERS_ACHIEV_17) {
+				if (!achiev17 && Globals.programadores >= PROGRAMMERS_ACHIEV_17) {
 						achiev17 = true;
 						if (Globals.soundAchievs) {
 								game.snd.playSound ("achiev");
