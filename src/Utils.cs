@@ -629,12 +629,12 @@ public class Utils : MonoBehaviour {
     }
 
     /// <summary>
-    /// Derives allSndActive from the six flags. The label is only rewritten when a flag is off;
-    /// "Mute All" is set only by toggleAllSound.
+    /// Derives allSndActive and the button label from the six flags.
     /// </summary>
     void comprobarSonidos()
     {
         allSndActive = true;
+        btnToggleAllSound.GetComponentInChildren<Text>().text = "Mute All";
         if(Globals.soundCashRegister == false || Globals.soundSplash == false || Globals.soundMiners == false ||
             Globals.soundGame == false || Globals.soundPop == false || Globals.soundAchievs == false)
         {
