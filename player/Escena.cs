@@ -212,7 +212,7 @@ public static class Escena
 			sector.colorApagado = Color.grey;
 			sector.colorEncendido = Color.white;
 		}
-		huerta.posicionCentralHuerta = Objeto ("posicionCentralHuerta", huerta.Huerta.transform).transform;
+		huerta.posicionCentralHuerta = Objeto ("posicionCentralHuerta", null).transform;
 		huerta.posicionCentralHuerta.position = new Vector3 (19.87f, 0, 0);
 		huerta.textoHuertaRecogida = Prefab ("textoHuertaRecogida", typeof (TextMesh), typeof (TxtHuertaRecogida));
 		Con<TextMesh> (huerta.textoHuertaRecogida).characterSize = 0.1f;
