@@ -46,7 +46,9 @@ public static class Program
 				Engine.Frame (FRAME);
 			break;
 		case "click":
+			// The frame the click lands in, and the next, where the screen shows its effect.
 			Engine.Click (go);
+			Engine.Frame (FRAME);
 			Engine.Frame (FRAME);
 			break;
 		case "key":

@@ -308,33 +308,37 @@ namespace UnityEngine
 			clickTarget = go;
 		}
 
-		static void DeliverClick(GameObject go)
+		/// <summary>
+		/// OnMouseDown comes before the scripts' Update; a button or a toggle, as the engine's UI
+		/// answers the release, after it.
+		/// </summary>
+		static void DeliverClick(GameObject go, bool ui)
 		{
-			if (!go.activeInHierarchy)
+			if (go == null || !go.activeInHierarchy)
 				return;
 			foreach (Component c in go.components.ToArray())
 			{
-				if (c is Selectable s && !s.interactable)
+				if (c is Selectable s && (!ui || !s.interactable))
 					continue;
 				if (c is Button b)
 					Call(() => b.onClick.Invoke());
 				else if (c is Toggle t)
 					Call(() => t.isOn = !t.isOn);
-				else if (c is MonoBehaviour m && Runs(m))
+				else if (!ui && c is MonoBehaviour m && Runs(m))
 					Send(m, "OnMouseDown");
 			}
 		}
 
 		/// <summary>
-		/// One frame: input, Start for new objects, Update, coroutines, then the destroys due.
+		/// One frame: mouse down, Start for new objects, Update, UI clicks, coroutines, then the
+		/// destroys due.
 		/// </summary>
 		public static void Frame(float dt)
 		{
 			frame++;
 			time += dt;
 			deltaTime = dt;
-			if (clickTarget != null)
-				DeliverClick(clickTarget);
+			DeliverClick(clickTarget, false);
 			foreach (Behaviour b in behaviours.ToArray())
 				if (!b.started && Runs(b))
 				{
@@ -344,6 +348,7 @@ namespace UnityEngine
 			foreach (Behaviour b in behaviours.ToArray())
 				if (b.started && b.update != null && Runs(b))
 					Call(b.update);
+			DeliverClick(clickTarget, true);
 			foreach (Coroutine c in coroutines.ToArray())
 				if (!c.done && (!Runs(c.owner) || (frame >= c.wakeFrame && time + 1e-6 >= c.wakeTime)))
 				{
