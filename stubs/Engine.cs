@@ -77,7 +77,7 @@ namespace UnityEngine
 
 		static bool Runs(Behaviour b)
 		{
-			return !b.destroyed && b.awoken && b.enabled && b.gameObject.activeInHierarchy && !Root(b.gameObject).prefab;
+			return !b.destroyed && b.awoken && b.gameObject.activeInHierarchy && !Root(b.gameObject).prefab;
 		}
 
 		/// <summary>

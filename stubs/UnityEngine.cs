@@ -165,7 +165,6 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		public bool enabled = true;
 		internal bool awoken, started;
 		internal Action update;
 	}
@@ -209,15 +208,13 @@ namespace UnityEngine
 		public Vector3 localScale = new Vector3(1, 1, 1);
 		public Quaternion rotation = Quaternion.identity;
 
-		public Transform parent { get { return padre; } set { SetParent(value); } }
+		public Transform parent { get { return padre; } }
 
 		public Vector3 position
 		{
 			get { return padre == null ? localPosition : padre.position + localPosition; }
 			set { localPosition = padre == null ? value : value - padre.position; }
 		}
-
-		public int childCount { get { return children.Count; } }
 
 		public void SetParent(Transform p)
 		{
@@ -301,8 +298,6 @@ namespace UnityEngine
 			this.z = z;
 		}
 
-		public Vector3(float x, float y) : this(x, y, 0) { }
-
 		public static Vector3 operator +(Vector3 a, Vector3 b)
 		{
 			return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
@@ -316,9 +311,7 @@ namespace UnityEngine
 
 	public struct Quaternion
 	{
-		public float x, y, z, w;
-
-		public static Quaternion identity { get { return new Quaternion { w = 1 }; } }
+		public static Quaternion identity { get { return new Quaternion(); } }
 	}
 
 	public struct Color
@@ -453,9 +446,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class YieldInstruction { }
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal float seconds;
 
