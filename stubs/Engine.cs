@@ -372,7 +372,6 @@ namespace UnityEngine
 				}
 			behaviours.RemoveAll(b => b.destroyed);
 			objects.RemoveAll(o => o.destroyed);
-			coroutines.RemoveAll(c => c.owner.destroyed);
 			keysDown.Clear();
 			mouseDown = false;
 			clickTarget = null;
