@@ -76,11 +76,6 @@ public static class Escena
 		return r;
 	}
 
-	static T Con<T> (GameObject go) where T : Component
-	{
-		return go.GetComponent<T> ();
-	}
-
 	/// <summary>
 	/// An upgrades shop: buttons CLAVE0.. calling comprarUpdate(N), each with its bars
 	/// (CLAVE0_barra0..), set into the shop's fields updateN+1 and barrasUpgradeN+1.
@@ -122,21 +117,21 @@ public static class Escena
 		GameObject go = Objeto ("GameControllerOro", null, typeof (GameControllerOro), typeof (UpgradesOro));
 		GameObject gm = Objeto ("GameControllerMusic", null, typeof (GameControllerMusic), typeof (UpgradesMusic));
 		GameObject gr = Objeto ("GameControllerRopa", null, typeof (GameControllerRopa), typeof (UpgradesCloths));
-		GameControllerHotel hotel = Con<GameControllerHotel> (gc);
-		Utils utils = Con<Utils> (gc);
-		Tutorial tuto = Con<Tutorial> (gc);
-		Achievements achievs = Con<Achievements> (gc);
-		SaveLoad saveLoad = Con<SaveLoad> (gc);
-		GameControllerPiscina piscina = Con<GameControllerPiscina> (gp);
-		GameControllerHuerta huerta = Con<GameControllerHuerta> (gh);
-		GameControllerIndie indie = Con<GameControllerIndie> (gi);
-		GameControllerOro oro = Con<GameControllerOro> (go);
-		GameControllerMusic music = Con<GameControllerMusic> (gm);
-		GameControllerRopa ropa = Con<GameControllerRopa> (gr);
+		GameControllerHotel hotel = gc.GetComponent<GameControllerHotel> ();
+		Utils utils = gc.GetComponent<Utils> ();
+		Tutorial tuto = gc.GetComponent<Tutorial> ();
+		Achievements achievs = gc.GetComponent<Achievements> ();
+		SaveLoad saveLoad = gc.GetComponent<SaveLoad> ();
+		GameControllerPiscina piscina = gp.GetComponent<GameControllerPiscina> ();
+		GameControllerHuerta huerta = gh.GetComponent<GameControllerHuerta> ();
+		GameControllerIndie indie = gi.GetComponent<GameControllerIndie> ();
+		GameControllerOro oro = go.GetComponent<GameControllerOro> ();
+		GameControllerMusic music = gm.GetComponent<GameControllerMusic> ();
+		GameControllerRopa ropa = gr.GetComponent<GameControllerRopa> ();
 
 		Objeto ("Main Camera", null, typeof (Camera)).transform.position = Globals.posicionesCamara[0];
 		GameObject sonido = Objeto ("Sonido", null, typeof (Sonido), typeof (AudioSource));
-		Sonido snd = Con<Sonido> (sonido);
+		Sonido snd = sonido.GetComponent<Sonido> ();
 		snd.cash = new AudioClip ("cash");
 		snd.splash = new AudioClip ("splash");
 		snd.mine = new AudioClip ("mine");
@@ -144,14 +139,14 @@ public static class Escena
 		snd.game = new AudioClip ("game");
 		snd.achiev = new AudioClip ("achiev");
 		GameObject hotelGo = Objeto ("Hotel", null, typeof (AudioSource));
-		Con<AudioSource> (hotelGo).playOnAwake = true;
+		hotelGo.GetComponent<AudioSource> ().playOnAwake = true;
 
 		// Hotel: the floor prefab with 12 rooms, bought by activating them, and the guest prefab.
 		GameObject planta = Prefab ("planta");
 		Sprite camaNormal = new Sprite ("camaNormal");
 		for (int i = 0; i < 12; i++) {
 			SpriteRenderer hab = Dibujo ("habitacion" + i, planta.transform, -4 + (i % 4) * 2, -1 + (i / 4) * 1.5f, null, typeof (Room));
-			Room room = Con<Room> (hab.gameObject);
+			Room room = hab.gameObject.GetComponent<Room> ();
 			room.camaNormal = camaNormal;
 			room.camaOcupada = new Sprite ("camaOcupada");
 			room.colorApagado = Color.grey;
@@ -163,17 +158,17 @@ public static class Escena
 		}
 		GameObject cliente = Prefab ("cliente", typeof (SpriteRenderer), typeof (ClienteHotel));
 		cliente.transform.position = new Vector3 (0, ClienteHotel.posicionInicial, 0);
-		Con<ClienteHotel> (cliente).velocidad = 2;
+		cliente.GetComponent<ClienteHotel> ().velocidad = 2;
 
 		// Pool: 5 lanes with 3 diving spots each, swimmers crossing from posInicial to posFinal.
 		GameObject piscinaGo = Objeto ("piscina", null);
 		GameObject pistas = Objeto ("pistas", piscinaGo.transform);
 		GameObject nadador = Prefab ("nadador", typeof (SpriteRenderer), typeof (Nadador));
-		Con<Nadador> (nadador).velocidad = 2;
+		nadador.GetComponent<Nadador> ().velocidad = 2;
 		GameObject[][] trampolines = new GameObject[5][];
 		for (int i = 0; i < 5; i++) {
 			SpriteRenderer pr = Dibujo ("pista" + i, pistas.transform, 9, -2 + i, null, typeof (PistaPiscina));
-			PistaPiscina pista = Con<PistaPiscina> (pr.gameObject);
+			PistaPiscina pista = pr.gameObject.GetComponent<PistaPiscina> ();
 			pista.nPista = i;
 			pista.vacante0 = pista.vacante1 = pista.vacante2 = true;
 			pista.nadador = nadador;
@@ -198,14 +193,14 @@ public static class Escena
 		piscina.posFinal.position = new Vector3 (12, 0, 0);
 		piscina.cliente = Prefab ("clientePiscina", typeof (SpriteRenderer), typeof (ClientePiscina));
 		piscina.cliente.transform.position = new Vector3 (9, ClientePiscina.posicionInicial, 0);
-		Con<ClientePiscina> (piscina.cliente).velocidad = 2;
+		piscina.cliente.GetComponent<ClientePiscina> ().velocidad = 2;
 		piscina.nuevaPista = new Sprite ("nuevaPista");
 
 		// Orchard: 50 plots and the floating text.
 		huerta.Huerta = Objeto ("Huerta", null);
 		Sprite comprada = new Sprite ("spriteComprada"), plantada = new Sprite ("spritePlantada"), crecida = new Sprite ("spriteCrecida");
 		for (int i = 0; i < 50; i++) {
-			Huerta sector = Con<Huerta> (Dibujo ("sector" + i, huerta.Huerta.transform, 16 + (i % 10) * 0.8f, -2 + (i / 10) * 0.8f, comprada, typeof (Huerta)).gameObject);
+			Huerta sector = Dibujo ("sector" + i, huerta.Huerta.transform, 16 + (i % 10) * 0.8f, -2 + (i / 10) * 0.8f, comprada, typeof (Huerta)).GetComponent<Huerta> ();
 			sector.spriteComprada = comprada;
 			sector.spritePlantada = plantada;
 			sector.spriteCrecida = crecida;
@@ -215,8 +210,8 @@ public static class Escena
 		huerta.posicionCentralHuerta = Objeto ("posicionCentralHuerta", null).transform;
 		huerta.posicionCentralHuerta.position = new Vector3 (19.87f, 0, 0);
 		huerta.textoHuertaRecogida = Prefab ("textoHuertaRecogida", typeof (TextMesh), typeof (TxtHuertaRecogida));
-		Con<TextMesh> (huerta.textoHuertaRecogida).characterSize = 0.1f;
-		Con<TxtHuertaRecogida> (huerta.textoHuertaRecogida).size = 0.2f;
+		huerta.textoHuertaRecogida.GetComponent<TextMesh> ().characterSize = 0.1f;
+		huerta.textoHuertaRecogida.GetComponent<TxtHuertaRecogida> ().size = 0.2f;
 
 		// Indie company: 24 rooms. Music studio: 6 rooms, each with its note and its progress.
 		indie.company = Objeto ("companyIndie", null);
@@ -234,14 +229,14 @@ public static class Escena
 		// Gold mine: the clickable mine, 31 miner positions, the miner and its floating text.
 		oro.Mina = Objeto ("Mina", null);
 		GameObject textoPop = Prefab ("textoPop", typeof (TextMesh), typeof (TextoPop));
-		Con<TextMesh> (textoPop).characterSize = 0.1f;
-		Con<TextoPop> (textoPop).size = 0.5f;
-		Con<Oro> (Dibujo ("Oro", oro.Mina.transform, 41, 0, null, typeof (Oro)).gameObject).textoPop = textoPop;
+		textoPop.GetComponent<TextMesh> ().characterSize = 0.1f;
+		textoPop.GetComponent<TextoPop> ().size = 0.5f;
+		Dibujo ("Oro", oro.Mina.transform, 41, 0, null, typeof (Oro)).GetComponent<Oro> ().textoPop = textoPop;
 		oro.posicionesMinerosObject = Objeto ("posicionesMineros", oro.Mina.transform);
 		for (int i = 0; i < 31; i++)
 			Objeto ("posicionMinero" + i, oro.posicionesMinerosObject.transform).transform.position = new Vector3 (37 + (i % 8), -3 + (i / 8) * 0.5f, 0);
 		oro.minero = Prefab ("minero", typeof (SpriteRenderer), typeof (Minero));
-		Con<Minero> (oro.minero).textoPop = textoPop;
+		oro.minero.GetComponent<Minero> ().textoPop = textoPop;
 
 		// UI
 		GameObject canvasGo = Ui ("Canvas", null, typeof (Canvas));
@@ -313,17 +308,17 @@ public static class Escena
 		ropa.reloj = Imagen ("reloj", ui, null, 0);
 		ropa.panelSell = Ui ("panelSell", ui);
 		ropa.itemSell = Prefab ("itemSell", typeof (RectTransform), typeof (ItemSell));
-		Con<ItemSell> (ropa.itemSell).txt = Texto ("txtItemSell", ropa.itemSell.transform);
+		ropa.itemSell.GetComponent<ItemSell> ().txt = Texto ("txtItemSell", ropa.itemSell.transform);
 		utils.uiFinal = Panel ("uiFinal", canvas);
 
 		// One upgrades panel per business, with its buttons and bars.
-		hotel.panelUpgradesHotel = utils.upgradesHotel = Tienda ("panelUpgradesHotel", canvas, Con<UpgradesHotel> (gc), "hotelUpgrade", 5, 5, 5);
-		hotel.panelUpgradesPiscina = utils.upgradesPiscina = Tienda ("panelUpgradesPiscina", canvas, Con<UpgradesPiscina> (gp), "piscinaUpgrade", 5, 5, 5, 2);
-		hotel.panelUpgradesHuerta = utils.upgradesHuerta = Tienda ("panelUpgradesHuerta", canvas, Con<UpgradesHuerta> (gh), "huertaUpgrade", 5, 5, 5, 5, 5);
-		hotel.panelUpgradesIndie = utils.upgradesIndie = Tienda ("panelUpgradesIndie", canvas, Con<UpgradesIndie> (gi), "indieUpgrade", 5, 5);
-		hotel.panelUpgradesOro = utils.upgradesOro = Tienda ("panelUpgradesOro", canvas, Con<UpgradesOro> (go), "oroUpgrade", 5, 5, 5);
-		hotel.panelUpgradesMusic = utils.upgradesMusic = Tienda ("panelUpgradesMusic", canvas, Con<UpgradesMusic> (gm), "musicUpgrade", 5, 5);
-		hotel.panelUpgradesCloths = utils.upgradesRopa = Tienda ("panelUpgradesCloths", canvas, Con<UpgradesCloths> (gr), "clothsUpgrade", 5, 5, 5, 5, 5);
+		hotel.panelUpgradesHotel = utils.upgradesHotel = Tienda ("panelUpgradesHotel", canvas, gc.GetComponent<UpgradesHotel> (), "hotelUpgrade", 5, 5, 5);
+		hotel.panelUpgradesPiscina = utils.upgradesPiscina = Tienda ("panelUpgradesPiscina", canvas, gp.GetComponent<UpgradesPiscina> (), "piscinaUpgrade", 5, 5, 5, 2);
+		hotel.panelUpgradesHuerta = utils.upgradesHuerta = Tienda ("panelUpgradesHuerta", canvas, gh.GetComponent<UpgradesHuerta> (), "huertaUpgrade", 5, 5, 5, 5, 5);
+		hotel.panelUpgradesIndie = utils.upgradesIndie = Tienda ("panelUpgradesIndie", canvas, gi.GetComponent<UpgradesIndie> (), "indieUpgrade", 5, 5);
+		hotel.panelUpgradesOro = utils.upgradesOro = Tienda ("panelUpgradesOro", canvas, go.GetComponent<UpgradesOro> (), "oroUpgrade", 5, 5, 5);
+		hotel.panelUpgradesMusic = utils.upgradesMusic = Tienda ("panelUpgradesMusic", canvas, gm.GetComponent<UpgradesMusic> (), "musicUpgrade", 5, 5);
+		hotel.panelUpgradesCloths = utils.upgradesRopa = Tienda ("panelUpgradesCloths", canvas, gr.GetComponent<UpgradesCloths> (), "clothsUpgrade", 5, 5, 5, 5, 5);
 		piscina.panelUpgrades = hotel.panelUpgradesPiscina;
 		indie.panelUpgrades = hotel.panelUpgradesIndie;
 		music.panelUpgrades = hotel.panelUpgradesMusic;
@@ -388,9 +383,9 @@ public static class Escena
 		achievs.game = hotel;
 
 		// The tooltip and the tutorial bubbles.
-		Con<PopUp> (gc).popUp = Con<PopUp> (gp).popUp = Panel ("popUp", canvas);
-		Texto ("txtPopUp", Con<PopUp> (gc).popUp.transform);
-		tuto.canvas = Con<Canvas> (canvasGo);
+		gc.GetComponent<PopUp> ().popUp = gp.GetComponent<PopUp> ().popUp = Panel ("popUp", canvas);
+		Texto ("txtPopUp", gc.GetComponent<PopUp> ().popUp.transform);
+		tuto.canvas = canvasGo.GetComponent<Canvas> ();
 		tuto.bocata = Prefab ("bocata", typeof (RectTransform));
 		Texto ("txtBocata", tuto.bocata.transform);
 		tuto.bocata_invert = Prefab ("bocata_invert", typeof (RectTransform));
@@ -403,12 +398,12 @@ public static class Escena
 		hotel.cliente = cliente;
 		hotel.nuevaPlanta = new Sprite ("nuevaPlanta");
 		hotel.nuevaHabitacion = new Sprite ("nuevaHabitacion");
-		hotel.updHotel = Con<UpgradesHotel> (gc);
-		hotel.updPiscina = Con<UpgradesPiscina> (gp);
-		hotel.updHuerta = Con<UpgradesHuerta> (gh);
-		hotel.updIndie = Con<UpgradesIndie> (gi);
-		hotel.updOro = Con<UpgradesOro> (go);
-		hotel.updMusic = Con<UpgradesMusic> (gm);
+		hotel.updHotel = gc.GetComponent<UpgradesHotel> ();
+		hotel.updPiscina = gp.GetComponent<UpgradesPiscina> ();
+		hotel.updHuerta = gh.GetComponent<UpgradesHuerta> ();
+		hotel.updIndie = gi.GetComponent<UpgradesIndie> ();
+		hotel.updOro = go.GetComponent<UpgradesOro> ();
+		hotel.updMusic = gm.GetComponent<UpgradesMusic> ();
 		saveLoad.gamePiscina = piscina;
 		saveLoad.gameHuerta = huerta;
 		saveLoad.gameIndie = indie;
@@ -419,7 +414,7 @@ public static class Escena
 	static Transform Habitacion (string nombre, Transform padre, float x, float y)
 	{
 		SpriteRenderer r = Dibujo (nombre, padre, x, y, null, typeof (HabitacionGeneral));
-		HabitacionGeneral h = Con<HabitacionGeneral> (r.gameObject);
+		HabitacionGeneral h = r.gameObject.GetComponent<HabitacionGeneral> ();
 		h.colorApagado = Color.grey;
 		h.colorEncendido = Color.white;
 		return r.transform;
