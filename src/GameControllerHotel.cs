@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Hotel screen controller; its static game field is the shared handle the other controllers and
@@ -440,7 +441,7 @@ public class GameControllerHotel : MonoBehaviour {
 		auxLista.Add (UpgradesHotel.PRECIO_UPDATE_CLIENTTIME);
 
 		foreach (float aux in auxLista) {
-			hotelString += aux + ",";
+			hotelString += aux.ToString (CultureInfo.InvariantCulture) + ",";
 		}
 		
 		PlayerPrefs.SetString ("hotel", hotelString);
@@ -448,7 +449,7 @@ public class GameControllerHotel : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The trailing comma leaves an empty last item, which the loop skips. Parsing uses the current
+	/// The trailing comma leaves an empty last item, which the loop skips. Parsing uses the invariant
 	/// culture, as the saved text did.
 	/// </summary>
 	public void loadData () {
@@ -457,17 +458,17 @@ public class GameControllerHotel : MonoBehaviour {
 			string[] datos = PlayerPrefs.GetString ("hotel").Split (',');
 			for (int i=0; i<datos.Length-1; i++) {
 				if (i == 0) {
-					UpgradesHotel.nivelUpgrate1 = float.Parse (datos[0]);
+					UpgradesHotel.nivelUpgrate1 = float.Parse (datos[0], CultureInfo.InvariantCulture);
 				} if (i == 1) {
-					UpgradesHotel.nivelUpgrate2 = float.Parse (datos[1]);
+					UpgradesHotel.nivelUpgrate2 = float.Parse (datos[1], CultureInfo.InvariantCulture);
 				} if (i == 2) {
-					UpgradesHotel.nivelUpgrate3 = float.Parse (datos[2]);
+					UpgradesHotel.nivelUpgrate3 = float.Parse (datos[2], CultureInfo.InvariantCulture);
 				} if (i == 3) {
-					UpgradesHotel.PRECIO_UPDATE_CASH = float.Parse (datos[3]);
+					UpgradesHotel.PRECIO_UPDATE_CASH = float.Parse (datos[3], CultureInfo.InvariantCulture);
 				} if (i == 4) {
-					UpgradesHotel.PRECIO_UPDATE_CLIENTRATE = float.Parse (datos[4]);
+					UpgradesHotel.PRECIO_UPDATE_CLIENTRATE = float.Parse (datos[4], CultureInfo.InvariantCulture);
 				} if (i == 5) {
-					UpgradesHotel.PRECIO_UPDATE_CLIENTTIME = float.Parse (datos[5]);
+					UpgradesHotel.PRECIO_UPDATE_CLIENTTIME = float.Parse (datos[5], CultureInfo.InvariantCulture);
 				}
 				
 			}

@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Farm screen controller; each child of Huerta is one plot, and its estado is 1 when it can be
@@ -183,7 +184,7 @@ public class GameControllerHuerta : MonoBehaviour {
 		auxLista.Add (UpgradesHuerta.PRECIO_UPDATE_AUTOFARM);
 		
 		foreach (float aux in auxLista) {
-			stringHuertaUpgrades += aux + ",";
+			stringHuertaUpgrades += aux.ToString (CultureInfo.InvariantCulture) + ",";
 		}
 		
 		PlayerPrefs.SetString ("huertaUpgrades", stringHuertaUpgrades);
@@ -220,25 +221,25 @@ public class GameControllerHuerta : MonoBehaviour {
 			
 			for (int i=0; i<datos.Length-1; i++) {
 				if (i == 0) {
-					UpgradesHuerta.nivelUpgrade1 = float.Parse (datos[0]);
+					UpgradesHuerta.nivelUpgrade1 = float.Parse (datos[0], CultureInfo.InvariantCulture);
 				} if (i == 1) {
-					UpgradesHuerta.nivelUpgrade2 = float.Parse (datos[1]);
+					UpgradesHuerta.nivelUpgrade2 = float.Parse (datos[1], CultureInfo.InvariantCulture);
 				} if (i == 2) {
-					UpgradesHuerta.nivelUpgrade3 = float.Parse (datos[2]);
+					UpgradesHuerta.nivelUpgrade3 = float.Parse (datos[2], CultureInfo.InvariantCulture);
 				} if (i == 3) {
-					UpgradesHuerta.nivelUpgrade4 = float.Parse (datos[3]);
+					UpgradesHuerta.nivelUpgrade4 = float.Parse (datos[3], CultureInfo.InvariantCulture);
 				} if (i == 4) {
-					UpgradesHuerta.PRECIO_UPDATE_CASH = float.Parse (datos[4]);
+					UpgradesHuerta.PRECIO_UPDATE_CASH = float.Parse (datos[4], CultureInfo.InvariantCulture);
 				} if (i == 5) {
-					UpgradesHuerta.PRECIO_UPDATE_TIEMPO_CRECIMIENTO = float.Parse (datos[5]);
+					UpgradesHuerta.PRECIO_UPDATE_TIEMPO_CRECIMIENTO = float.Parse (datos[5], CultureInfo.InvariantCulture);
 				} if (i == 6) {
-					UpgradesHuerta.PRECIO_UPDATE_PLANTAR_TODO = float.Parse (datos[6]);
+					UpgradesHuerta.PRECIO_UPDATE_PLANTAR_TODO = float.Parse (datos[6], CultureInfo.InvariantCulture);
 				} if (i == 7) {
-					UpgradesHuerta.PRECIO_UPDATE_RECOGER_TODO = float.Parse (datos[7]);
+					UpgradesHuerta.PRECIO_UPDATE_RECOGER_TODO = float.Parse (datos[7], CultureInfo.InvariantCulture);
 				} if (i == 8) {
-					UpgradesHuerta.nivelUpgrade5 = float.Parse (datos[8]);
+					UpgradesHuerta.nivelUpgrade5 = float.Parse (datos[8], CultureInfo.InvariantCulture);
 				} if (i == 9) {
-					UpgradesHuerta.PRECIO_UPDATE_AUTOFARM = float.Parse (datos[9]);
+					UpgradesHuerta.PRECIO_UPDATE_AUTOFARM = float.Parse (datos[9], CultureInfo.InvariantCulture);
 				}
 				
 			}

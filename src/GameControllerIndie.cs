@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Game studio screen controller; each bought room is one programmer adding to the progress bar.
@@ -195,7 +196,7 @@ public class GameControllerIndie : MonoBehaviour {
 		auxLista.Add (UpgradesIndie.PRECIO_UPDATE_VELOCIDAD_PROGRAMADORES);
 
 		foreach (float aux in auxLista) {
-			stringIndie += aux + ",";
+			stringIndie += aux.ToString (CultureInfo.InvariantCulture) + ",";
 		}
 		
 		PlayerPrefs.SetString ("indie", stringIndie);
@@ -213,13 +214,13 @@ public class GameControllerIndie : MonoBehaviour {
 			
 			for (int i=0; i<datos.Length-1; i++) {
 				if (i == 0) {
-					UpgradesIndie.nivelUpgrade1 = float.Parse (datos[0]);
+					UpgradesIndie.nivelUpgrade1 = float.Parse (datos[0], CultureInfo.InvariantCulture);
 				} if (i == 1) {
-					UpgradesIndie.nivelUpgrade2 = float.Parse (datos[1]);
+					UpgradesIndie.nivelUpgrade2 = float.Parse (datos[1], CultureInfo.InvariantCulture);
 				} if (i == 2) {
-					UpgradesIndie.PRECIO_UPDATE_CASH = float.Parse (datos[2]);
+					UpgradesIndie.PRECIO_UPDATE_CASH = float.Parse (datos[2], CultureInfo.InvariantCulture);
 				} if (i == 3) {
-					UpgradesIndie.PRECIO_UPDATE_VELOCIDAD_PROGRAMADORES = float.Parse (datos[3]);
+					UpgradesIndie.PRECIO_UPDATE_VELOCIDAD_PROGRAMADORES = float.Parse (datos[3], CultureInfo.InvariantCulture);
 				}
 				
 			}

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
+using System.Globalization;
 
 
 
@@ -150,7 +151,7 @@ public class GameControllerMusic : MonoBehaviour
 		foreach(float value in aux){
 			// Every value is followed by a comma, so the string ends in a trailing comma that
 			// loadData relies on.
-			this.stringMusic += value + ",";
+			this.stringMusic += value.ToString(CultureInfo.InvariantCulture) + ",";
 		}
 
 		PlayerPrefs.SetString("music", stringMusic);
@@ -166,11 +167,11 @@ public class GameControllerMusic : MonoBehaviour
 			// Stops at Length-1 to skip the empty entry after the trailing comma, e.g.
 			// "2,3,1500,800," splits into 5 parts.
 			for(int i = 0; i < aux1.Length-1; i++){
-				if(i == 0){ UpgradesMusic.nivelUpgrade1 = float.Parse(aux1[0]);}
-				if(i == 1){ UpgradesMusic.nivelUpgrade2 = float.Parse(aux1[1]);}
+				if(i == 0){ UpgradesMusic.nivelUpgrade1 = float.Parse(aux1[0], CultureInfo.InvariantCulture);}
+				if(i == 1){ UpgradesMusic.nivelUpgrade2 = float.Parse(aux1[1], CultureInfo.InvariantCulture);}
 
-				if(i == 2){ UpgradesMusic.PRECIO_UPDATE_CASH = float.Parse(aux1[2]);}
-				if(i == 3){ UpgradesMusic.PRECIO_UPDATE_VELOCIDAD_CANTANTE = float.Parse(aux1[3]);}
+				if(i == 2){ UpgradesMusic.PRECIO_UPDATE_CASH = float.Parse(aux1[2], CultureInfo.InvariantCulture);}
+				if(i == 3){ UpgradesMusic.PRECIO_UPDATE_VELOCIDAD_CANTANTE = float.Parse(aux1[3], CultureInfo.InvariantCulture);}
 			}			
 
 

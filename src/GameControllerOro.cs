@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
+using System.Globalization;
 
 
 
@@ -112,7 +113,7 @@ public class GameControllerOro : MonoBehaviour
 		
 		
 		foreach(float value in aux){
-			this.stringGold += value + ",";
+			this.stringGold += value.ToString(CultureInfo.InvariantCulture) + ",";
 		}						
 		
 		PlayerPrefs.SetString("oro", stringGold);
@@ -127,13 +128,13 @@ public class GameControllerOro : MonoBehaviour
 			string[] aux1 = PlayerPrefs.GetString("oro").Split(',');
 			// Length-1 skips the empty entry after the trailing comma written by saveData.
 			for(int i = 0; i < aux1.Length-1; i++){
-				if(i == 0){ UpgradesOro.nivelUpgrade1 = float.Parse(aux1[0]);}
-				if(i == 1){ UpgradesOro.nivelUpgrade2 = float.Parse(aux1[1]);}
-				if(i == 2){ UpgradesOro.nivelUpgrade3 = float.Parse(aux1[2]);}
+				if(i == 0){ UpgradesOro.nivelUpgrade1 = float.Parse(aux1[0], CultureInfo.InvariantCulture);}
+				if(i == 1){ UpgradesOro.nivelUpgrade2 = float.Parse(aux1[1], CultureInfo.InvariantCulture);}
+				if(i == 2){ UpgradesOro.nivelUpgrade3 = float.Parse(aux1[2], CultureInfo.InvariantCulture);}
 				
-				if(i == 3){ UpgradesOro.PRECIO_UPDATE_ORO_CLICK = float.Parse(aux1[3]);}
-				if(i == 4){ UpgradesOro.PRECIO_UPDATE_ORO_MINERO = float.Parse(aux1[4]);}
-				if(i == 5){ UpgradesOro.PRECIO_UPDATE_INTERVALO_MINERO = float.Parse(aux1[5]);}				
+				if(i == 3){ UpgradesOro.PRECIO_UPDATE_ORO_CLICK = float.Parse(aux1[3], CultureInfo.InvariantCulture);}
+				if(i == 4){ UpgradesOro.PRECIO_UPDATE_ORO_MINERO = float.Parse(aux1[4], CultureInfo.InvariantCulture);}
+				if(i == 5){ UpgradesOro.PRECIO_UPDATE_INTERVALO_MINERO = float.Parse(aux1[5], CultureInfo.InvariantCulture);}				
 			}						
 			this.upgrades.inicializar();
 			

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.UI;
+using System.Globalization;
 
 
 
@@ -210,7 +211,7 @@ public class GameControllerPiscina : MonoBehaviour
 		
 		
 		foreach(float value in aux){
-			this.piscinaString += value + ",";
+			this.piscinaString += value.ToString(CultureInfo.InvariantCulture) + ",";
 		}
 
 
@@ -227,15 +228,15 @@ public class GameControllerPiscina : MonoBehaviour
 			string[] aux1 = PlayerPrefs.GetString("piscina").Split(',');
 			// Length-1 skips the empty entry after the trailing comma written by saveData.
 			for(int i = 0; i < aux1.Length-1; i++){
-				if(i == 0){ UpgradesPiscina.nivelUpgrade1 = float.Parse(aux1[0]);}
-				if(i == 1){ UpgradesPiscina.nivelUpgrade2 = float.Parse(aux1[1]);}
-				if(i == 2){ UpgradesPiscina.nivelUpgrade3 = float.Parse(aux1[2]);}
-				if(i == 3){ UpgradesPiscina.nivelUpgrade4 = float.Parse(aux1[3]);}
+				if(i == 0){ UpgradesPiscina.nivelUpgrade1 = float.Parse(aux1[0], CultureInfo.InvariantCulture);}
+				if(i == 1){ UpgradesPiscina.nivelUpgrade2 = float.Parse(aux1[1], CultureInfo.InvariantCulture);}
+				if(i == 2){ UpgradesPiscina.nivelUpgrade3 = float.Parse(aux1[2], CultureInfo.InvariantCulture);}
+				if(i == 3){ UpgradesPiscina.nivelUpgrade4 = float.Parse(aux1[3], CultureInfo.InvariantCulture);}
 				
-				if(i == 4){ UpgradesPiscina.PRECIO_UPDATE_CASH = float.Parse(aux1[4]);}
-				if(i == 5){ UpgradesPiscina.PRECIO_UPDATE_CLIENTRATE = float.Parse(aux1[5]);}
-				if(i == 6){ UpgradesPiscina.PRECIO_UPDATE_CLIENTTIME = float.Parse(aux1[6]);}
-				if(i == 7){ UpgradesPiscina.PRECIO_UPDATE_NADADORES_PISTA = float.Parse(aux1[7]);}
+				if(i == 4){ UpgradesPiscina.PRECIO_UPDATE_CASH = float.Parse(aux1[4], CultureInfo.InvariantCulture);}
+				if(i == 5){ UpgradesPiscina.PRECIO_UPDATE_CLIENTRATE = float.Parse(aux1[5], CultureInfo.InvariantCulture);}
+				if(i == 6){ UpgradesPiscina.PRECIO_UPDATE_CLIENTTIME = float.Parse(aux1[6], CultureInfo.InvariantCulture);}
+				if(i == 7){ UpgradesPiscina.PRECIO_UPDATE_NADADORES_PISTA = float.Parse(aux1[7], CultureInfo.InvariantCulture);}
 			}			
 			
 			

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using System.Globalization;
 
 /// <summary>
 /// Saves and restores progress as strings in PlayerPrefs, and starts each business after loading.
@@ -426,9 +427,9 @@ public class SaveLoad : MonoBehaviour {
 
 		business = string.Empty;
 		foreach (float i in f) {
-			// Each float turns into text with the current culture, so a comma decimal separator
-			// would add extra fields to the list.
-			business = business+i+",";
+			// Each float is written with the invariant culture, so a decimal comma can't add
+			// fields to the list.
+			business = business+i.ToString(CultureInfo.InvariantCulture)+",";
 		}
 
 		PlayerPrefs.SetString("business", business);
@@ -445,125 +446,125 @@ public class SaveLoad : MonoBehaviour {
 			for(int i=0; i<s2.Length-1; i++){
 				if(i == 0){
 					//hotel
-					Globals.intervaloClientesHotel = float.Parse(s2[0]);
+					Globals.intervaloClientesHotel = float.Parse(s2[0], CultureInfo.InvariantCulture);
 				}
 				if(i == 1){
-					Globals.precioAlquilarHabitacion = float.Parse(s2[1]);
+					Globals.precioAlquilarHabitacion = float.Parse(s2[1], CultureInfo.InvariantCulture);
 				}
 				if(i == 2){
-					Globals.precioConstruirHabitacion = float.Parse(s2[2]);
+					Globals.precioConstruirHabitacion = float.Parse(s2[2], CultureInfo.InvariantCulture);
 				}
 				if(i == 3){
-					Globals.tiempoClienteHabitacion = float.Parse(s2[3]);
+					Globals.tiempoClienteHabitacion = float.Parse(s2[3], CultureInfo.InvariantCulture);
 				}
 				if(i == 4){
-					Globals.dineroGanadoHotel = float.Parse(s2[4]);
+					Globals.dineroGanadoHotel = float.Parse(s2[4], CultureInfo.InvariantCulture);
 				}
 				if(i == 5){
-					Globals.nHabitacionesCompradas = float.Parse(s2[5]);
+					Globals.nHabitacionesCompradas = float.Parse(s2[5], CultureInfo.InvariantCulture);
 				}
 				if(i == 6){
-					Globals.nGuests = float.Parse(s2[6]);
+					Globals.nGuests = float.Parse(s2[6], CultureInfo.InvariantCulture);
 				}
 				//piscina
 				if(i == 7){
-					Globals.intervaloClientesPiscina = float.Parse(s2[7]);
+					Globals.intervaloClientesPiscina = float.Parse(s2[7], CultureInfo.InvariantCulture);
 				}
 				if(i == 8){
-					Globals.precioOcuparPista = float.Parse(s2[8]);
+					Globals.precioOcuparPista = float.Parse(s2[8], CultureInfo.InvariantCulture);
 				}
 				if(i == 9){
-					Globals.precioConstruirPista = float.Parse(s2[9]);
+					Globals.precioConstruirPista = float.Parse(s2[9], CultureInfo.InvariantCulture);
 				}
 				if(i == 10){
-					Globals.tiempoClientePista = float.Parse(s2[10]);
+					Globals.tiempoClientePista = float.Parse(s2[10], CultureInfo.InvariantCulture);
 				}
 				if(i == 11){
-					Globals.dineroGanadoPiscina = float.Parse(s2[11]);
+					Globals.dineroGanadoPiscina = float.Parse(s2[11], CultureInfo.InvariantCulture);
 				}
 				if(i == 12){
-					Globals.pistasCompradas = float.Parse(s2[12]);
+					Globals.pistasCompradas = float.Parse(s2[12], CultureInfo.InvariantCulture);
 				}
 
 				//huerta
 				if(i == 13){
-					Globals.tiempoCrecimientoHuerta = float.Parse(s2[13]);
+					Globals.tiempoCrecimientoHuerta = float.Parse(s2[13], CultureInfo.InvariantCulture);
 				}
 				if(i == 14){
-					Globals.precioComprarHuerta = float.Parse(s2[14]);
+					Globals.precioComprarHuerta = float.Parse(s2[14], CultureInfo.InvariantCulture);
 				}
 				if(i == 15){
-					Globals.beneficiosHuerta = float.Parse(s2[15]);
+					Globals.beneficiosHuerta = float.Parse(s2[15], CultureInfo.InvariantCulture);
 				}
 				if(i == 16){
-					Globals.dineroGanadoHuerta = float.Parse(s2[16]);
+					Globals.dineroGanadoHuerta = float.Parse(s2[16], CultureInfo.InvariantCulture);
 				}
 
 				//indie
 				if(i == 17){
-					Globals.precioConstruirHabitacionProgramador = float.Parse(s2[17]);
+					Globals.precioConstruirHabitacionProgramador = float.Parse(s2[17], CultureInfo.InvariantCulture);
 				}
 				if(i == 18){
-					Globals.beneficiosJuego = float.Parse(s2[18]);
+					Globals.beneficiosJuego = float.Parse(s2[18], CultureInfo.InvariantCulture);
 				}
 				if(i == 19){
-					Globals.velocidadProgramadores = float.Parse(s2[19]);
+					Globals.velocidadProgramadores = float.Parse(s2[19], CultureInfo.InvariantCulture);
 				}
 				if(i == 20){
-					Globals.programadores = float.Parse(s2[20]);
+					Globals.programadores = float.Parse(s2[20], CultureInfo.InvariantCulture);
 				}
 				
 				//oro
 				if(i == 21){
-					Globals.oroClick = float.Parse(s2[21]);
+					Globals.oroClick = float.Parse(s2[21], CultureInfo.InvariantCulture);
 				}
 				if(i == 22){
-					Globals.oroMinero = float.Parse(s2[22]);
+					Globals.oroMinero = float.Parse(s2[22], CultureInfo.InvariantCulture);
 				}
 				if(i == 23){
-					Globals.precioMinero = float.Parse(s2[23]);
+					Globals.precioMinero = float.Parse(s2[23], CultureInfo.InvariantCulture);
 				}
 				if(i == 24){
-					Globals.intervaloMinero = float.Parse(s2[24]);
+					Globals.intervaloMinero = float.Parse(s2[24], CultureInfo.InvariantCulture);
 				}
 				if(i == 25){
-					Globals.nMineros = float.Parse(s2[25]);
+					Globals.nMineros = float.Parse(s2[25], CultureInfo.InvariantCulture);
 				}
 				if(i == 26){
-					Globals.dineroGanadoMina = float.Parse(s2[26]);
+					Globals.dineroGanadoMina = float.Parse(s2[26], CultureInfo.InvariantCulture);
 				}
 				if(i == 27){
-					Globals.dineroGanadoClick = float.Parse(s2[27]);
+					Globals.dineroGanadoClick = float.Parse(s2[27], CultureInfo.InvariantCulture);
 				}
 
 				//music
 				if(i == 28){
-					Globals.precioHabitacionEstudioMusical = float.Parse(s2[28]);
+					Globals.precioHabitacionEstudioMusical = float.Parse(s2[28], CultureInfo.InvariantCulture);
 				}
 				if(i == 29){
-					Globals.beneficiosDisco = float.Parse(s2[29]);
+					Globals.beneficiosDisco = float.Parse(s2[29], CultureInfo.InvariantCulture);
 				}
 				if(i == 30){
-					Globals.velocidadCantante = float.Parse(s2[30]);
+					Globals.velocidadCantante = float.Parse(s2[30], CultureInfo.InvariantCulture);
 				}
 				if(i == 31){
-					Globals.discosVendidos = float.Parse(s2[31]);
+					Globals.discosVendidos = float.Parse(s2[31], CultureInfo.InvariantCulture);
 				}
 				if(i == 32){
-					Globals.dineroGanadoEstudioMusical = float.Parse(s2[32]);
+					Globals.dineroGanadoEstudioMusical = float.Parse(s2[32], CultureInfo.InvariantCulture);
 				}
 
 				if(i == 33){
-					Globals.segundos = float.Parse(s2[33]);
+					Globals.segundos = float.Parse(s2[33], CultureInfo.InvariantCulture);
 				}
 				if(i == 34){
-					Globals.dia = float.Parse(s2[34]);
+					Globals.dia = float.Parse(s2[34], CultureInfo.InvariantCulture);
 				}
 				if(i == 35){
-					Globals.dinero = float.Parse(s2[35]);
+					Globals.dinero = float.Parse(s2[35], CultureInfo.InvariantCulture);
 				}
 				if(i == 36){
-					Globals.salasCompradas = float.Parse(s2[36]);
+					Globals.salasCompradas = float.Parse(s2[36], CultureInfo.InvariantCulture);
 				}
 				if(i == 37){
 					// int.Parse throws on text such as "2.5"; both this value and the next are

@@ -13,6 +13,11 @@ public class Jugador
 {
 	public string Prefs = Path.Combine (Path.GetTempPath (), "prefs-" + Guid.NewGuid () + ".txt");
 
+	/// <summary>
+	/// Plays with a decimal comma, as on a device set to such a culture (see StartupHook).
+	/// </summary>
+	public bool Coma;
+
 	public string Jugar (params string[] comandos)
 	{
 		var info = new ProcessStartInfo ("dotnet", Path.Combine (AppContext.BaseDirectory, "Player.dll")) {
@@ -21,6 +26,8 @@ public class Jugador
 			WorkingDirectory = Path.GetTempPath (),
 		};
 		info.Environment["PLAYERPREFS"] = Prefs;
+		if (Coma)
+			info.Environment["DOTNET_STARTUP_HOOKS"] = typeof (StartupHook).Assembly.Location;
 		using Process p = Process.Start (info);
 		var leida = p.StandardOutput.ReadToEndAsync ();
 		foreach (string c in comandos)

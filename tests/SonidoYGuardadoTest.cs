@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 using static Jugador;
@@ -52,5 +53,31 @@ public class SonidoYGuardadoTest
 		Assert.Empty (Lineas (s2, "txtBocata"));
 		// The pop sound stays off.
 		Assert.DoesNotContain ("sound: pop", s2);
+	}
+
+	[Fact]
+	public void GuardarConComaDecimal ()
+	{
+		// On a device that writes 2,5 for 2.5, every key saved holds a fraction: the rent, and the
+		// price of the next level of each business's first upgrade.
+		var j = new Jugador ().ConDinero (900000000);
+		j.Coma = true;
+		var comandos = new List<string> { "click abrirPanelUpgrades", "click hotelUpgrade0", "click hotelUpgrade0", "click abrirPanelUpgrades" };
+		foreach (var (pantalla, compra, mejora, niveles) in new[] { ("pool", "comprarPiscina", "piscinaUpgrade0", 4),
+			("huerta", "comprarHuerta", "huertaUpgrade0", 4), ("indie", "comprarIndie", "indieUpgrade0", 4),
+			("mine", "comprarMina", "oroUpgrade0", 5), ("music", "comprarMusic", "musicUpgrade0", 2) }) {
+			comandos.AddRange (new[] { "click map", "click goto" + pantalla, "click " + compra, "click", "click", "click", "click", "click abrirPanelUpgrades" });
+			comandos.AddRange (Enumerable.Repeat ("click " + mejora, niveles));
+			comandos.Add ("click abrirPanelUpgrades");
+		}
+		j.Jugar (comandos.ToArray ());
+		string[] claves = { "business", "hotel", "piscina", "huertaUpgrades", "indie", "oro", "music" };
+		var guardado = claves.Select (j.Guardado).ToList ();
+		string s = j.Jugar ("click mostrarPanelInfo", "show txtInfo");
+		Assert.Contains ("The price of renting a room is $82,01", s);
+		// Loaded and saved again, all but the clock (33) comes back the same.
+		for (int i = 0; i < claves.Length; i++)
+			Assert.Equal (guardado[i].Where ((v, n) => i > 0 || n != 33), j.Guardado (claves[i]).Where ((v, n) => i > 0 || n != 33));
+		Assert.All (guardado, g => Assert.Contains (g, v => v.Contains ('.')));
 	}
 }
