@@ -277,22 +277,22 @@ public class GameControllerRopa : MonoBehaviour {
 				progresoSocks+=Globals.trabajadoresRopa*Globals.velProdSocks*Time.deltaTime;
 			}
 			//si los progresos superan los precios los complemento, pongo la produccion a 0 y sumo 1 a el producto final
-			if(progresoCaps>=1){
+			if(progresoCaps>=1 && Globals.fabric>=Globals.precioCap){
 				Globals.caps+=1; 
 				Globals.fabric-= Globals.precioCap;
 				progresoCaps=0;
 			}
-			if(progresoShirts>=1){
+			if(progresoShirts>=1 && Globals.fabric>=Globals.precioShirt){
 				Globals.shirts+=1; 
 				Globals.fabric-= Globals.precioShirt;
 				progresoShirts=0;
 			}
-			if(progresoTrousers>=1){
+			if(progresoTrousers>=1 && Globals.fabric>=Globals.precioTrousers){
 				Globals.trousers+=1; 
 				Globals.fabric-= Globals.precioTrousers;
 				progresoTrousers=0;
 			}
-			if(progresoSocks>=1){
+			if(progresoSocks>=1 && Globals.fabric>=Globals.precioSocks){
 				Globals.socks+=1; 
 				Globals.fabric-= Globals.precioSocks;
 				progresoSocks=0;
