@@ -144,6 +144,10 @@ public class Utils : MonoBehaviour {
     /// </summary>
     public void irApantalla(int pantalla)
     {
+        // A scroll still running from the arrows would carry the camera on to its own target.
+        StopAllCoroutines();
+        leftScreen.interactable = true;
+        rightScreen.interactable = true;
         Camera.main.transform.position = Globals.posicionesCamara[pantalla];
         Globals.pantallaActual = pantalla;
         cambiarUI();

@@ -252,7 +252,7 @@ namespace UnityEngine
 		internal static void StopCoroutine(MonoBehaviour owner, string methodName)
 		{
 			foreach (Coroutine c in coroutines)
-				if (c.owner == owner && c.methodName == methodName)
+				if (c.owner == owner && (methodName == null || c.methodName == methodName))
 					c.done = true;
 		}
 
