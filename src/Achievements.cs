@@ -152,7 +152,7 @@ public class Achievements : MonoBehaviour
 				txtAchiev18 = "Max up all the Indie Games Company upgrades.";
 				txtAchiev19 = "Earn " + Utils.representarNumero (MONEY_ACHIEV_19) + " with the Indie Games Company.";
 				txtAchiev20 = "Earn " + Utils.representarNumero (MONEY_ACHIEV_20) + " with the Indie Games Company.";
-				txtAchiev21 = "Have 31 miners working.";
+				txtAchiev21 = "Have " + MINERS_ACHIEV_21 + " miners working.";
 				txtAchiev22 = "Max up all the gold mine upgrades.";
 				txtAchiev23 = "Earn " + Utils.representarNumero (MONEY_ACHIEV_23) + " with gold mine clicks.";
 				txtAchiev24 = "Earn " + Utils.representarNumero (MONEY_ACHIEV_24) + " with the gold mine.";
@@ -205,7 +205,7 @@ public class Achievements : MonoBehaviour
 						// The flag is set before the popup is built, so this milestone can never
 						// fire twice even if it stays above its threshold on later ticks.
 						achiev0 = true;
-						if (Globals.soundAchievs && Globals.soundAchievs) {
+						if (Globals.soundAchievs) {
 								game.snd.playSound ("achiev");
 						}
 						// Popup pattern shared by every unlock. It clones the hidden template,
