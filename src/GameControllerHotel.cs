@@ -454,7 +454,6 @@ public class GameControllerHotel : MonoBehaviour {
 	/// </summary>
 	public void loadData () {
 		if (PlayerPrefs.HasKey ("hotel")) {
-			List<float> auxLista = new List<float>();
 			string[] datos = PlayerPrefs.GetString ("hotel").Split (',');
 			for (int i=0; i<datos.Length-1; i++) {
 				if (i == 0) {

@@ -216,7 +216,6 @@ public class GameControllerHuerta : MonoBehaviour {
 	/// </summary>
 	private void loadUpgrades () {
 		if (PlayerPrefs.HasKey ("huertaUpgrades")) {
-			List<float> auxLista = new List<float>();
 			string[] datos = PlayerPrefs.GetString ("huertaUpgrades").Split (',');
 			
 			for (int i=0; i<datos.Length-1; i++) {

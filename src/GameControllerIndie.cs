@@ -209,7 +209,6 @@ public class GameControllerIndie : MonoBehaviour {
 	/// </summary>
 	private void loadData () {
 		if (PlayerPrefs.HasKey ("indie")) {
-			List<float> auxLista = new List<float>();
 			string[] datos = PlayerPrefs.GetString ("indie").Split (',');
 			
 			for (int i=0; i<datos.Length-1; i++) {

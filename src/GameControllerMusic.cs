@@ -162,7 +162,6 @@ public class GameControllerMusic : MonoBehaviour
 
 
 		if (PlayerPrefs.HasKey ("music")) {	
-			List<float> datos = new List<float>();
 			string[] aux1 = PlayerPrefs.GetString("music").Split(',');
 			// Stops at Length-1 to skip the empty entry after the trailing comma, e.g.
 			// "2,3,1500,800," splits into 5 parts.

@@ -124,7 +124,6 @@ public class GameControllerOro : MonoBehaviour
 		
 		
 		if (PlayerPrefs.HasKey ("oro")) {	
-			List<float> datos = new List<float>();
 			string[] aux1 = PlayerPrefs.GetString("oro").Split(',');
 			// Length-1 skips the empty entry after the trailing comma written by saveData.
 			for(int i = 0; i < aux1.Length-1; i++){

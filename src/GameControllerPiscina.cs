@@ -100,14 +100,12 @@ public class GameControllerPiscina : MonoBehaviour
 	/// habilitadaPos1/2 are set.
 	/// </summary>
 	public void ocuparPista(){
-		int index = -1;
 		foreach(GameObject p in this.pistas){
 			if(p.GetComponent<PistaPiscina>().comprada){
 				if(p.GetComponent<PistaPiscina>().vacante0 || 
 				   (p.GetComponent<PistaPiscina>().vacante1 && Globals.habilitadaPos1) ||
 				   (p.GetComponent<PistaPiscina>().vacante2 && Globals.habilitadaPos2)){
 					p.GetComponent<PistaPiscina>().alojar();
-					index = this.pistas.IndexOf(p);
 					break;
 				}
 			}
@@ -224,7 +222,6 @@ public class GameControllerPiscina : MonoBehaviour
 		
 		
 		if (PlayerPrefs.HasKey ("piscina") && Globals.compradaPiscina) {	
-			List<float> datos = new List<float>();
 			string[] aux1 = PlayerPrefs.GetString("piscina").Split(',');
 			// Length-1 skips the empty entry after the trailing comma written by saveData.
 			for(int i = 0; i < aux1.Length-1; i++){

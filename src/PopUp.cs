@@ -68,11 +68,6 @@ public class PopUp : MonoBehaviour
     public static string MUSIC = "Music studio.";
     public static string CLOTHS = "Cloths Factory.";
 
-    /// <summary>
-    /// A static dictionary that nothing here reads or fills.
-    /// </summary>
-    static Dictionary<string, int> ak;
-
     // Start is called before the first frame update
     void Start()
     {
@@ -393,8 +388,6 @@ public class PopUp : MonoBehaviour
     /// </summary>
     public void verPopUp()
     {
-        Vector3 tam = popUp.GetComponent<RectTransform>().sizeDelta;
-        
         Vector3 pos = new Vector3(Input.mousePosition.x + 10, Input.mousePosition.y - 10, -5);
         popUp.GetComponent<RectTransform>().position = pos;
         
