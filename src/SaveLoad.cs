@@ -422,7 +422,7 @@ public class SaveLoad : MonoBehaviour {
 		f.Add(Globals.salasCompradas);
 
 		// The achievement count is an int stored as a float here, and read back with int.Parse.
-		f.Add((float)Globals.nAchievements);
+		f.Add(Globals.nAchievements);
 		f.Add (Globals.intervaloAutofarm);
 
 		business = string.Empty;

@@ -239,8 +239,7 @@ public class Utils : MonoBehaviour {
             return "1 person";
         }else
         {
-            string result = "" + i + " people";
-            return result;
+            return i + " people";
 
         }
     }
