@@ -350,13 +350,10 @@ namespace UnityEngine
 					Call(b.update);
 			DeliverClick(clickTarget, true);
 			foreach (Coroutine c in coroutines.ToArray())
-				if (!c.done && (!Runs(c.owner) || (frame >= c.wakeFrame && time + 1e-6 >= c.wakeTime)))
-				{
-					if (Runs(c.owner))
-						Step(c);
-					else
-						c.done = true;
-				}
+				if (!c.done && !Runs(c.owner))
+					c.done = true;
+				else if (!c.done && frame >= c.wakeFrame && time + 1e-6 >= c.wakeTime)
+					Step(c);
 			coroutines.RemoveAll(c => c.done);
 			foreach (var (obj, at) in pendingDestroy.ToArray())
 				if (at <= time + 1e-6)
